@@ -14,6 +14,50 @@ namespace JetBrains.Annotations
         IS_NOT_NULL
     }
 
+    /// <summary>
+    /// Marks a method that stops execution when its asserted argument fails the check.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class AssertionMethodAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// Marks the argument that an assertion method checks, and the value that lets it pass.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter)]
+    internal sealed class AssertionConditionAttribute : Attribute
+    {
+        public AssertionConditionAttribute(AssertionConditionType conditionType)
+        {
+            ConditionType = conditionType;
+        }
+
+        public AssertionConditionType ConditionType { get; }
+    }
+
+    /// <summary>
+    /// States how a method's output depends on its input, e.g. "halt &lt;= argumentValue: null".
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    internal sealed class ContractAnnotationAttribute : Attribute
+    {
+        public ContractAnnotationAttribute(string contract)
+        {
+            Contract = contract;
+        }
+
+        public string Contract { get; }
+    }
+
+    /// <summary>
+    /// Marks an element that must never be null.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Field)]
+    internal sealed class NotNullAttribute : Attribute
+    {
+    }
+
     [Flags]
     internal enum CollectionAccessType
     {

@@ -66,7 +66,7 @@ namespace Hosting.Internal.Utils
             {
                 if (string.IsNullOrWhiteSpace(message))
                 {
-                    throw new ArgumentException(argumentName);
+                    throw new ArgumentException("Argument must not be null or whitespace", argumentName);
                 }
                 throw new ArgumentException(message, argumentName);
             }
