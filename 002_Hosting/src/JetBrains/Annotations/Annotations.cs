@@ -30,10 +30,7 @@ namespace JetBrains.Annotations
     {
         public AssertionConditionAttribute(AssertionConditionType conditionType)
         {
-            ConditionType = conditionType;
         }
-
-        public AssertionConditionType ConditionType { get; }
     }
 
     /// <summary>
@@ -44,10 +41,7 @@ namespace JetBrains.Annotations
     {
         public ContractAnnotationAttribute(string contract)
         {
-            Contract = contract;
         }
-
-        public string Contract { get; }
     }
 
     /// <summary>
