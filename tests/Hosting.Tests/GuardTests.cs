@@ -43,9 +43,13 @@ namespace Hosting.Tests
         }
 
         [Fact]
-        public void EachNotNullOrWhiteSpace_RejectsANullOrEmptySequence()
+        public void EachNotNullOrWhiteSpace_RejectsANullOrEmptySequenceOrANullOrWhiteSpaceElement()
         {
             Guard.EachNotNullOrWhiteSpace(new[] { 1 }, "arg");
+            Guard.EachNotNullOrWhiteSpace(new[] { "a" }, "arg");
+
+            Assert.Equal("arg", Assert.Throws<ArgumentException>(() => Guard.EachNotNullOrWhiteSpace(new[] { "a", " " }, "arg")).ParamName);
+            Assert.Throws<ArgumentException>(() => Guard.EachNotNullOrWhiteSpace(new[] { "a", null }, "arg"));
 
             Assert.Equal("arg", Assert.Throws<ArgumentNullException>(() => Guard.EachNotNullOrWhiteSpace<int>(null, "arg")).ParamName);
             var e = Assert.Throws<ArgumentException>(() => Guard.EachNotNullOrWhiteSpace(new int[0], "arg", " "));

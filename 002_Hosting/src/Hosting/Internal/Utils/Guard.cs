@@ -15,18 +15,18 @@ namespace Hosting.Internal.Utils
     {
         /// <summary>
         /// Throws ArgumentNullException for a null sequence and ArgumentException when it has no
-        /// elements.
+        /// elements or holds a null or whitespace element.
         /// </summary>
         [AssertionMethod]
         public static void EachNotNullOrWhiteSpace<T>([NotNull] IEnumerable<T> argumentValues, string argumentName, string message = null)
         {
             Guard.NotNull(argumentValues, argumentName, message);
-            if (!argumentValues.Any())
+            if (!argumentValues.Any() || argumentValues.Any(value => value == null || value is string text && string.IsNullOrWhiteSpace(text)))
             {
                 // A null or whitespace message falls back to the built-in text.
                 if (string.IsNullOrWhiteSpace(message))
                 {
-                    throw new ArgumentException("Argument must not be empty", argumentName);
+                    throw new ArgumentException("Argument must not be empty or hold a null or whitespace element", argumentName);
                 }
                 throw new ArgumentException(message, argumentName);
             }
