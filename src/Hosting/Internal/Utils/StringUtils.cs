@@ -35,9 +35,9 @@ namespace Hosting.Internal.Utils
         /// </summary>
         public static string Mask(this string value, int prefix = 3, int postfix = 3)
         {
-            Guard.NotNull(value, "value", null);
-            Guard.Requires((prefix >= 0), "prefix", null);
-            Guard.Requires((postfix >= 0), "postfix", null);
+            Guard.NotNull(value, "value");
+            Guard.Requires(prefix >= 0, "prefix");
+            Guard.Requires(postfix >= 0, "postfix");
 
             // Short values get a fixed mask so nothing of them is shown.
             if (value.Length <= prefix + postfix)
